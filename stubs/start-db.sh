@@ -4,11 +4,11 @@
 # 002_MySchoolDAL/MySchool.sql when it is absent. Runs as root; safe to run twice.
 set -e
 cd "$(dirname "$0")/.."
-if ! command -v pg_ctlcluster >/dev/null; then
+if ! ls /usr/lib/postgresql/*/bin/postgres >/dev/null 2>&1; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql
 fi
-ver=$(ls /usr/lib/postgresql | sort -n | tail -1)
+ver=$(ls /usr/lib/postgresql/*/bin/postgres | cut -d/ -f5 | sort -n | tail -1)
 pg_lsclusters -h | grep -q "^$ver main" || pg_createcluster --port 5432 "$ver" main
 hba=/etc/postgresql/$ver/main/pg_hba.conf
 grep -q "^host all sa" "$hba" || sed -i '1i host all sa 127.0.0.1/32 trust\nhost all sa ::1/128 trust' "$hba"
