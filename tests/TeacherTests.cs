@@ -40,6 +40,7 @@ namespace MySchool.Tests
             Teacher[] own = OwnTeachers();
             Assert.True(bll.DelTeacher(new[] { own[0].Id, own[2].Id }));
             Assert.Equal(new[] { "Test Zhao" }, OwnTeachers().Select(t => t.Name));
+            Assert.False(bll.DelTeacher(new int[0]));
         }
     }
 }

@@ -58,6 +58,8 @@ namespace MySchool.DAL.TeacherServices
 
         public bool DelTeacher(int[] ids)
         {
+            if (ids.Length == 0)
+                return false;
             StringBuilder sb = new StringBuilder();
             foreach (int id in ids)
             {
