@@ -65,7 +65,15 @@ namespace MySchool.DAL
 
                 conn.Open();
 
-                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                try
+                {
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                }
+                catch
+                {
+                    conn.Dispose();    //读取失败时释放连接
+                    throw;
+                }
             }
         }
         public static DataTable ExecuteDataTable(string sql, params SqlParameter[] parames)
