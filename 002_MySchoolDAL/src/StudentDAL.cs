@@ -19,8 +19,8 @@ namespace MySchool.DAL
             bool res = false;
             string sql = "select count(1) from student where studentno=@StudentNo and loginpwd=@LoginPwd";
             SqlParameter[] sps = {
-                                  new SqlParameter("@StudentNo",(object)stu.StudentName ?? string.Empty),
-                                  new SqlParameter("@LoginPwd",(object)stu.LoginPwd ?? string.Empty)
+                                  new SqlParameter("@StudentNo",stu.StudentName ?? string.Empty),
+                                  new SqlParameter("@LoginPwd",stu.LoginPwd ?? string.Empty)
                                  };
             int s=Convert.ToInt32(SQLHelper.ExecuteScalar(sql, sps));
             if (s > 0)
