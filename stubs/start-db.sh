@@ -1,7 +1,7 @@
 #!/bin/bash
 # Stand-in for SQL Server: starts Debian's PostgreSQL on localhost:5432, where the role sa logs in
 # without a password on loopback, and creates the database MySchool from
-# 002_MySchoolDAL/MySchool.sql when it is absent. Runs as root; safe to run twice.
+# MySchoolDAL/MySchool.sql when it is absent. Runs as root; safe to run twice.
 set -e
 cd "$(dirname "$0")/.."
 if ! ls /usr/lib/postgresql/*/bin/postgres >/dev/null 2>&1; then
@@ -20,4 +20,4 @@ as_postgres() { su postgres -c "psql -p 5432 -tAc \"$1\""; }
 [ "$(as_postgres "select 1 from pg_database where datname='MySchool'")" = 1 ] ||
     as_postgres "create database \\\"MySchool\\\" owner sa encoding 'UTF8' template template0"
 sa_psql() { psql -w -h localhost -p 5432 -U sa -d MySchool -q -v ON_ERROR_STOP=1 "$@"; }
-[ "$(sa_psql -tAc "select to_regclass('grade') is not null")" = t ] || sa_psql -1 -f 002_MySchoolDAL/MySchool.sql
+[ "$(sa_psql -tAc "select to_regclass('grade') is not null")" = t ] || sa_psql -1 -f MySchoolDAL/MySchool.sql
